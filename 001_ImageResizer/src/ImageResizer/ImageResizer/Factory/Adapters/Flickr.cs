@@ -1,0 +1,12 @@
+using System;
+
+namespace ImageResizer2.Factory.Adapters
+{
+  public class Flickr : INetworkAdapter
+  {
+    public void UploadImages()
+    {
+      throw new NotSupportedException("Uploading is not available.");
+    }
+  }
+}

@@ -1,0 +1,7 @@
+namespace ImageResizer2.Factory
+{
+  public interface INetworkAdapter
+  {
+    void UploadImages();
+  }
+}

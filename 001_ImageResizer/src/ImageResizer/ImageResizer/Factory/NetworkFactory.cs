@@ -1,0 +1,8 @@
+using ImageResizerLib;
+
+namespace ImageResizer2.Factory
+{
+  public class NetworkFactort
+  {
+  }
+}

@@ -1,0 +1,10 @@
+namespace ImageResizerLib
+{
+    public enum ImageTypes
+    {
+        jpg,
+        jpeg,
+        gif,
+        png
+    }
+}

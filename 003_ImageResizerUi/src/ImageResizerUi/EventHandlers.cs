@@ -1,0 +1,5 @@
+namespace ImageResizerUi.EventHandlers {
+	public delegate void ErrorHandler(object sender, string message);
+	
+	public delegate void PreviewHandler(object sender, string imageLoc);
+}
