@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.Data;
 using System.IO;
+using ImageResizer2;
 using ImageResizerUseCases.Images;
 using Xunit;
 
@@ -47,6 +49,24 @@ namespace ImageResizerTests
         {
             var ex = Assert.Throws<ArgumentException>(() => new ResizeImages().Resize(folder.FullName, 100, "diagonal"));
             Assert.Equal("Side doesn't exist you can use the sides: height, width", ex.Message);
+        }
+
+        [Fact]
+        public void ResizeTwiceWithNothingSelectedReportsBothFailuresToObservers()
+        {
+            ImageResizer.GetImageResizer().ClearImages(null);
+            var reported = new BlockingCollection<object>();
+            var resize = new ResizeImages();
+            resize.Notify += (sender, argument) => reported.Add(argument);
+
+            resize.Resize(folder.FullName, 100, "width");
+            resize.Resize(folder.FullName, 100, "height");
+
+            for (int run = 0; run < 2; run++)
+            {
+                Assert.True(reported.TryTake(out var argument, 10000));
+                Assert.Equal("No images selected", Assert.IsType<Exception>(argument).Message);
+            }
         }
     }
 }

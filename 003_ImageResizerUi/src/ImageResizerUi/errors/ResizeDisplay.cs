@@ -69,6 +69,12 @@ namespace ImageResizerUi.Errors {
 		}
 
 		private void UpdateProgress(object argument) {
+			if(argument is Exception) {
+				ucProgress.Message = ((Exception) argument).Message;
+				btnDelete.Visibility = Visibility.Visible;
+				return;
+			}
+
 			var pi = (ProcesInfo) argument;
 			ucProgress.Message = string.Format("Resizing images - {0}", pi.CurrentImage.Name);
 			ucProgress.Progress = pi.Procent;

@@ -41,6 +41,12 @@ namespace ImageResizerUseCases.Images
 
         private void ResizerNotify(object sender, object argument)
         {
+            if (argument is Exception)
+            {
+                base.NotifyObservers(argument);
+                return;
+            }
+
             NotifySource ns = (NotifySource)argument;
 
             if (ns.Name != "ImageCollection")

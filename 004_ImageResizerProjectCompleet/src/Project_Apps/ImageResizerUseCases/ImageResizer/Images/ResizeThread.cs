@@ -9,7 +9,7 @@ namespace ImageResizerUseCases.Images
     public class ResizeThread : Observable
     {
         private readonly ImageResizer2.ImageResizer resizer;
-        private readonly Thread thread;
+        private Thread thread;
 
         private string saveLoc;
         private ResizeSide side;
@@ -34,12 +34,20 @@ namespace ImageResizerUseCases.Images
             this.size = size;
             this.side = side;
             this.tempKey = tempKey;
+            thread = new Thread(new ThreadStart(Run));
             thread.Start();
         }
 
         private void Run()
         {
-            resizer.ResizeImages(saveLoc, size, side, tempKey);
+            try
+            {
+                resizer.ResizeImages(saveLoc, size, side, tempKey);
+            }
+            catch (Exception ex)
+            {
+                NotifyObservers(ex);
+            }
         }
 
         public void Stop()
