@@ -41,6 +41,8 @@ namespace ImageResizerUi
 
         private void WorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                return;
             var result = (BitmapImage) e.Result;
             imgPreview.Source = result;
             bdrPreview.Child = imgPreview;

@@ -81,7 +81,7 @@ namespace ImageResizerUi.FileControl.List
         /// <param name="e"></param>
         private void WorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            imgIcon.Dispatcher.Invoke(DispatcherPriority.Render, new VoidDelegate(UpdateImage), e.Result);
+            imgIcon.Dispatcher.Invoke(DispatcherPriority.Render, new VoidDelegate(UpdateImage), e.Error == null ? e.Result : null);
         }
 
         private delegate void VoidDelegate(object param);
