@@ -51,7 +51,11 @@ namespace ImageResizer2.Images
 
         var photoResized = ResizeLogic.FastResize(bitmapframe, newWidth, newHeight);
         var Image = ResizeLogic.ToByteArray(photoResized);
-        File.WriteAllBytes(location + @"\" + Path.GetFileNameWithoutExtension(FileI.Name) + "_resized.png", Image);
+        var name = location + @"\" + Path.GetFileNameWithoutExtension(FileI.Name) + "_resized";
+        var path = name + ".png";
+        for (int copy = 2; File.Exists(path); copy++)
+          path = name + " (" + copy + ").png";
+        File.WriteAllBytes(path, Image);
       }
     }
     private void CreateDirectory(string location)
