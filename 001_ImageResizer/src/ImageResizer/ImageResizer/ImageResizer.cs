@@ -14,7 +14,7 @@ namespace ImageResizer2
       ImageCollection.Notify += ImageCollectionNotify;
     }
     ImageCollection ImageCollection { get; set; }
-    public NetworkFactort NetworkFactort { get; set; }
+    public NetworkFactory NetworkFactory { get; set; }
     private void ImageCollectionNotify(object sender, object argument)
     {
       NotifyObservers(new NotifySource(sender.GetType().Name, argument));

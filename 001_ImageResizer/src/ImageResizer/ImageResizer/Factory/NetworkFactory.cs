@@ -2,7 +2,7 @@ using ImageResizerLib;
 
 namespace ImageResizer2.Factory
 {
-  public class NetworkFactort
+  public class NetworkFactory
   {
   }
 }
