@@ -92,8 +92,7 @@ namespace ImageResizerUi {
 		}
 
 		private void WindowClosed(object sender, EventArgs e) {
-			Application app = Application.Current;
-			app.Shutdown();
+			Application.Current.Shutdown();
 		}
 	}
 }

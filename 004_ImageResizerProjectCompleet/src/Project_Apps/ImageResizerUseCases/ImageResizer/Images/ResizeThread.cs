@@ -20,7 +20,7 @@ namespace ImageResizerUseCases.Images
         {
             resizer = ImageResizer2.ImageResizer.GetImageResizer();
             resizer.Notify += ResizerNotify;
-            thread = new Thread(new ThreadStart(Run));
+            thread = new Thread(Run);
         }
 
         private void ResizerNotify(object sender, object argument)
@@ -34,7 +34,7 @@ namespace ImageResizerUseCases.Images
             this.size = size;
             this.side = side;
             this.tempKey = tempKey;
-            thread = new Thread(new ThreadStart(Run));
+            thread = new Thread(Run);
             thread.Start();
         }
 
